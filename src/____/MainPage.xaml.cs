@@ -1,0 +1,243 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+using System.Windows.Threading;
+
+namespace 跑表计时
+{
+    public partial class MainPage : PhoneApplicationPage
+    {
+        /// <summary>
+        /// Shi feeds the hours column, hours the minutes, minutes the seconds and senconds the
+        /// hundredths. Each holds the text shown in that column.
+        /// </summary>
+        string Shi = "00";
+        string hours = "00";
+        string minutes = "00";
+        string senconds = "00";
+        /// <summary>
+        /// Ticks every 10 ms on the UI thread, so each tick adds one hundredth and may write to the
+        /// TextBlocks directly.
+        /// </summary>
+        DispatcherTimer dt = new DispatcherTimer();
+        int XiaoShi = 0;
+        int HaoMiao = 0;
+        int Miao = 0;
+        int Fen = 0;
+        /// <summary>
+        /// Stop taps since the last Start. At 0 all four rows update, 1 to 3 leave that many
+        /// leading rows frozen, and at 4 or more the timer is halted.
+        /// </summary>
+        int count = 0;
+        public MainPage()
+        {
+            InitializeComponent();
+            InitializeComponent();
+            dt.Interval = TimeSpan.FromMilliseconds(10);
+            // The handler is attached once here. The reset in Start_Click attaches it again to the
+            // timer it creates.
+            dt.Tick += new EventHandler(dt_Tick);//添加时间
+            //设置时间
+            hours1.Text = Shi + ":";
+            minute1.Text = hours + ":";
+            second1.Text = minutes + ":";
+            millsecond1.Text = senconds;
+            hours2.Text = Shi + ":";
+            minute2.Text = hours + ":";
+            second2.Text = minutes + ":";
+            millsecond2.Text = senconds;
+            hours3.Text = Shi + ":";
+            minute3.Text = hours + ":";
+            second3.Text = minutes + ":";
+            millsecond3.Text = senconds;
+            hours4.Text = Shi + ":";
+            minute4.Text = hours + ":";
+            second4.Text = minutes + ":";
+            millsecond4.Text = senconds;
+        }
+        /// <summary>
+        /// Each of the first three taps freezes the next row, because dt_Tick stops writing rows
+        /// numbered up to count while the timer keeps running. The fourth tap stops the timer, and
+        /// later taps only raise count further.
+        /// </summary>
+        private void Stop_Click(object sender, RoutedEventArgs e)
+        {
+            count += 1;
+            if (count == 1)
+            {
+                // Stop then Start leaves the timer running; which row freezes depends on count
+                // alone.
+                dt.Stop();
+                dt.Start();
+            }
+            else if (count == 2)
+            {
+                dt.Stop();
+                dt.Start();
+            }
+            else if (count == 3)
+            {
+                dt.Stop();
+                dt.Start();
+            }
+            else
+            {
+                dt.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The button's Content doubles as state, so this literal must match the Content set in
+        /// MainPage.xaml and at the end of the reset branch.
+        /// </summary>
+        private void Start_Click(object sender, RoutedEventArgs e)
+        {
+            if (Start.Content.Equals("Start"))
+            {
+                // Clearing count lets all four rows follow the timer again.
+                count = 0;
+                dt.Start();
+                Start.Content = "Again";
+            }
+            else
+            {
+                // The old timer is stopped before it is replaced, so only the new one drives
+                // dt_Tick. count is not cleared here; the next Start clears it.
+                dt.Stop();
+                Shi = "00";
+                hours = "00";
+                minutes = "00";
+                senconds = "00";
+                XiaoShi = 0;
+                HaoMiao = 0;
+                Miao = 0;
+                Fen = 0;
+                // Stop_Click and the Start branch act on whichever timer dt holds now, so the new
+                // one needs the same interval and handler.
+                dt = new DispatcherTimer();
+                dt.Interval = TimeSpan.FromMilliseconds(10);
+                dt.Tick += new EventHandler(dt_Tick);
+                //设置时间格式
+                hours1.Text = Shi + ":";
+                minute1.Text = hours + ":";
+                second1.Text = minutes + ":";
+                millsecond1.Text = senconds;
+                hours2.Text = Shi + ":";
+                minute2.Text = hours + ":";
+                second2.Text = minutes + ":";
+                millsecond2.Text = senconds;
+                hours3.Text = Shi + ":";
+                minute3.Text = hours + ":";
+                second3.Text = minutes + ":";
+                millsecond3.Text = senconds;
+                hours4.Text = Shi + ":";
+                minute4.Text = hours + ":";
+                second4.Text = minutes + ":";
+                millsecond4.Text = senconds;
+                Start.Content = "Start";
+            }
+
+        }
+        /// <summary>
+        /// The carries run in order, so one tick can ripple through every unit. At 0:59:59 with 99
+        /// hundredths, seconds reach 60, then minutes reach 60, and the hour count rises by one.
+        /// Hours never wrap.
+        /// </summary>
+        private void dt_Tick(object sender, EventArgs e)
+        {
+            HaoMiao += 1;
+            senconds = HaoMiao < 10 ? "0" + (HaoMiao).ToString() : HaoMiao.ToString();
+            if (HaoMiao == 100)
+            {
+                Miao += 1;
+                minutes = Miao.ToString();
+                // Pads one-digit values, so 7 becomes "07"; 10 and above are left as they are.
+                minutes = int.Parse(minutes) < 10 ? "0" + minutes : minutes;
+                HaoMiao = 0;
+            }
+            if (Miao == 60)
+            {
+                Fen += 1;
+                hours = Fen.ToString();
+                hours = int.Parse(hours) < 10 ? "0" + hours : hours;
+                Miao = 0;
+            }
+            if (Fen == 60)
+            {
+                XiaoShi += 1;
+                Shi = XiaoShi.ToString();
+                Shi = int.Parse(Shi) < 10 ? "0" + Shi : Shi;
+                Fen = 0;
+            }
+            // Rows numbered up to count keep the text they showed at that Stop tap. The last
+            // branch covers count 3 and above; at 4 the timer is stopped, so no more ticks arrive.
+            if (count == 0)
+            {
+                hours1.Text = Shi + ":";
+                minute1.Text = hours + ":";
+                second1.Text = minutes + ":";
+                millsecond1.Text = senconds;
+                hours2.Text = Shi + ":";
+                minute2.Text = hours + ":";
+                second2.Text = minutes + ":";
+                millsecond2.Text = senconds;
+                hours3.Text = Shi + ":";
+                minute3.Text = hours + ":";
+                second3.Text = minutes + ":";
+                millsecond3.Text = senconds;
+                hours4.Text = Shi + ":";
+                minute4.Text = hours + ":";
+                second4.Text = minutes + ":";
+                millsecond4.Text = senconds;
+            }
+
+            else if (count == 1)
+            {
+                hours2.Text = Shi + ":";
+                minute2.Text = hours + ":";
+                second2.Text = minutes + ":";
+                millsecond2.Text = senconds;
+                hours3.Text = Shi + ":";
+                minute3.Text = hours + ":";
+                second3.Text = minutes + ":";
+                millsecond3.Text = senconds;
+                hours4.Text = Shi + ":";
+                minute4.Text = hours + ":";
+                second4.Text = minutes + ":";
+                millsecond4.Text = senconds;
+            }
+
+            else if (count == 2)
+            {
+                hours3.Text = Shi + ":";
+                minute3.Text = hours + ":";
+                second3.Text = minutes + ":";
+                millsecond3.Text = senconds;
+                hours4.Text = Shi + ":";
+                minute4.Text = hours + ":";
+                second4.Text = minutes + ":";
+                millsecond4.Text = senconds;
+            }
+
+            else
+            {
+                hours4.Text = Shi + ":";
+                minute4.Text = hours + ":";
+                second4.Text = minutes + ":";
+                millsecond4.Text = senconds;
+
+            }
+        }
+        private void hyperlinkButton1_Click(object sender, RoutedEventArgs e)
+        {
+            // This relative path must match the location of About.xaml in the project.
+            NavigationService.Navigate(new Uri("/About.xaml", UriKind.Relative));
+        } 
+  
+
+
+    }
+}
