@@ -143,13 +143,12 @@ namespace 跑表计时
         }
         /// <summary>
         /// The carries run in order, so one tick can ripple through every unit. At 0:59:59 with 99
-        /// hundredths, seconds reach 60, then minutes reach 60, and the hour count rises by one.
-        /// Hours never wrap.
+        /// hundredths, seconds reach 60, then minutes reach 60, and the hour count rises by one;
+        /// each column a carry leaves reads 00. Hours never wrap.
         /// </summary>
         private void dt_Tick(object sender, EventArgs e)
         {
             HaoMiao += 1;
-            senconds = HaoMiao < 10 ? "0" + (HaoMiao).ToString() : HaoMiao.ToString();
             if (HaoMiao == 100)
             {
                 Miao += 1;
@@ -158,12 +157,14 @@ namespace 跑表计时
                 minutes = int.Parse(minutes) < 10 ? "0" + minutes : minutes;
                 HaoMiao = 0;
             }
+            senconds = HaoMiao < 10 ? "0" + (HaoMiao).ToString() : HaoMiao.ToString();
             if (Miao == 60)
             {
                 Fen += 1;
                 hours = Fen.ToString();
                 hours = int.Parse(hours) < 10 ? "0" + hours : hours;
                 Miao = 0;
+                minutes = "00";
             }
             if (Fen == 60)
             {
@@ -171,6 +172,7 @@ namespace 跑表计时
                 Shi = XiaoShi.ToString();
                 Shi = int.Parse(Shi) < 10 ? "0" + Shi : Shi;
                 Fen = 0;
+                hours = "00";
             }
             // Rows numbered up to count keep the text they showed at that Stop tap. The last
             // branch covers count 3 and above; at 4 the timer is stopped, so no more ticks arrive.
