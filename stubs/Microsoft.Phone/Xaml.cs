@@ -44,8 +44,9 @@ namespace System.Windows
                 {
                     // A property element: its items go into the list that the stand-in holds, if any.
                     IList list = target.GetType().GetProperty(name.Substring(name.IndexOf('.') + 1))?.GetValue(target) as IList;
-                    foreach (XElement item in list == null ? new XElement[0] : child.Elements())
-                        list.Add(Create(item, root));
+                    if (list != null)
+                        foreach (XElement item in child.Elements())
+                            list.Add(Create(item, root));
                 }
                 else if (target is Panel)
                     ((Panel)target).Children.Add((FrameworkElement)Create(child, root));
