@@ -40,19 +40,11 @@ namespace example
             }
         }
 
-        static FrameworkElement[] Parts(FrameworkElement element)
-        {
-            if (element is Panel)
-                return ((Panel)element).Children.ToArray();
-            return element is ContentControl && ((ContentControl)element).Content is FrameworkElement
-                ? new[] { (FrameworkElement)((ContentControl)element).Content } : new FrameworkElement[0];
-        }
-
         static ButtonBase Find(FrameworkElement element, string label)
         {
             if (element is ButtonBase && label.Equals(((ButtonBase)element).Content))
                 return (ButtonBase)element;
-            return Parts(element).Select(p => Find(p, label)).FirstOrDefault(b => b != null);
+            return element.Parts.Select(p => Find(p, label)).FirstOrDefault(b => b != null);
         }
 
         // A line for each TextBlock's text and each button's label in brackets; a horizontal
@@ -63,7 +55,7 @@ namespace example
                 return ((TextBlock)element).Text + "\n";
             if (element is ButtonBase)
                 return "[" + ((ButtonBase)element).Content + "]\n";
-            string[] parts = Parts(element).Select(Screen).ToArray();
+            string[] parts = element.Parts.Select(Screen).ToArray();
             if (element is StackPanel && ((StackPanel)element).Orientation == Orientation.Horizontal)
                 return string.Concat(parts.Select(p => p.TrimEnd('\n'))) + "\n";
             return string.Concat(parts);

@@ -9,7 +9,7 @@ namespace System.Windows.Controls
     {
         public List<FrameworkElement> Children { get; } = new List<FrameworkElement>();
 
-        internal override IEnumerable<FrameworkElement> Parts => Children;
+        public override IEnumerable<FrameworkElement> Parts => Children;
     }
 
     public class Grid : Panel
@@ -36,7 +36,7 @@ namespace System.Windows.Controls
     {
         public object Content { get; set; }
 
-        internal override IEnumerable<FrameworkElement> Parts => Content is FrameworkElement ? new[] { (FrameworkElement)Content } : base.Parts;
+        public override IEnumerable<FrameworkElement> Parts => Content is FrameworkElement ? new[] { (FrameworkElement)Content } : base.Parts;
     }
 
     public class ButtonBase : ContentControl

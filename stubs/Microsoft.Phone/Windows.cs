@@ -53,7 +53,10 @@ namespace System.Windows
             return Name == name ? this : Parts.Select(p => p.FindName(name)).FirstOrDefault(p => p != null);
         }
 
-        internal virtual IEnumerable<FrameworkElement> Parts => Enumerable.Empty<FrameworkElement>();
+        /// <summary>
+        /// The elements right below this one, as the phone walks them to draw the screen.
+        /// </summary>
+        public virtual IEnumerable<FrameworkElement> Parts => Enumerable.Empty<FrameworkElement>();
     }
 }
 
