@@ -61,6 +61,9 @@ public class StopwatchTests
     public void StopFreezesRowsInTurnThenHalts()
     {
         MainPage page = Launch();
+        Tap(page, "Stop");
+        Pass(0.5);
+        Assert.All(Rows(page), r => Assert.Equal("00:00:00:00", r));
         Tap(page, "Start");
         Pass(0.5);
         Tap(page, "Stop");

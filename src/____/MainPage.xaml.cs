@@ -61,10 +61,15 @@ namespace 跑表计时
         /// <summary>
         /// Each of the first three taps freezes the next row, because dt_Tick stops writing rows
         /// numbered up to count while the timer keeps running. The fourth tap stops the timer, and
-        /// later taps only raise count further.
+        /// later taps only raise count further. Before Start, and after Again, taps do nothing.
         /// </summary>
         private void Stop_Click(object sender, RoutedEventArgs e)
         {
+            // No timer runs while the button reads Start, and Stop must not start one.
+            if (Start.Content.Equals("Start"))
+            {
+                return;
+            }
             count += 1;
             if (count == 1)
             {
