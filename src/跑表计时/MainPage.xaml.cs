@@ -11,13 +11,13 @@ namespace 跑表计时
     public partial class MainPage : PhoneApplicationPage
     {
         /// <summary>
-        /// Shi feeds the hours column, hours the minutes, minutes the seconds and senconds the
-        /// hundredths. Each holds the text shown in that column.
+        /// Each holds the text shown in its column: Shi the hours, then the minutes, seconds and
+        /// hundredths.
         /// </summary>
         string Shi = "00";
-        string hours = "00";
         string minutes = "00";
-        string senconds = "00";
+        string seconds = "00";
+        string hundredths = "00";
         /// <summary>
         /// Ticks every 10 ms on the UI thread, so each tick adds one hundredth and may write to the
         /// TextBlocks directly.
@@ -42,21 +42,21 @@ namespace 跑表计时
             dt.Tick += new EventHandler(dt_Tick);//添加时间
             //设置时间
             hours1.Text = Shi + ":";
-            minute1.Text = hours + ":";
-            second1.Text = minutes + ":";
-            millsecond1.Text = senconds;
+            minute1.Text = minutes + ":";
+            second1.Text = seconds + ":";
+            millsecond1.Text = hundredths;
             hours2.Text = Shi + ":";
-            minute2.Text = hours + ":";
-            second2.Text = minutes + ":";
-            millsecond2.Text = senconds;
+            minute2.Text = minutes + ":";
+            second2.Text = seconds + ":";
+            millsecond2.Text = hundredths;
             hours3.Text = Shi + ":";
-            minute3.Text = hours + ":";
-            second3.Text = minutes + ":";
-            millsecond3.Text = senconds;
+            minute3.Text = minutes + ":";
+            second3.Text = seconds + ":";
+            millsecond3.Text = hundredths;
             hours4.Text = Shi + ":";
-            minute4.Text = hours + ":";
-            second4.Text = minutes + ":";
-            millsecond4.Text = senconds;
+            minute4.Text = minutes + ":";
+            second4.Text = seconds + ":";
+            millsecond4.Text = hundredths;
         }
         /// <summary>
         /// Each of the first three taps freezes the next row, because dt_Tick stops writing rows
@@ -113,9 +113,9 @@ namespace 跑表计时
                 // dt_Tick. count is not cleared here; the next Start clears it.
                 dt.Stop();
                 Shi = "00";
-                hours = "00";
                 minutes = "00";
-                senconds = "00";
+                seconds = "00";
+                hundredths = "00";
                 XiaoShi = 0;
                 HaoMiao = 0;
                 Miao = 0;
@@ -127,21 +127,21 @@ namespace 跑表计时
                 dt.Tick += new EventHandler(dt_Tick);
                 //设置时间格式
                 hours1.Text = Shi + ":";
-                minute1.Text = hours + ":";
-                second1.Text = minutes + ":";
-                millsecond1.Text = senconds;
+                minute1.Text = minutes + ":";
+                second1.Text = seconds + ":";
+                millsecond1.Text = hundredths;
                 hours2.Text = Shi + ":";
-                minute2.Text = hours + ":";
-                second2.Text = minutes + ":";
-                millsecond2.Text = senconds;
+                minute2.Text = minutes + ":";
+                second2.Text = seconds + ":";
+                millsecond2.Text = hundredths;
                 hours3.Text = Shi + ":";
-                minute3.Text = hours + ":";
-                second3.Text = minutes + ":";
-                millsecond3.Text = senconds;
+                minute3.Text = minutes + ":";
+                second3.Text = seconds + ":";
+                millsecond3.Text = hundredths;
                 hours4.Text = Shi + ":";
-                minute4.Text = hours + ":";
-                second4.Text = minutes + ":";
-                millsecond4.Text = senconds;
+                minute4.Text = minutes + ":";
+                second4.Text = seconds + ":";
+                millsecond4.Text = hundredths;
                 Start.Content = "Start";
             }
 
@@ -157,19 +157,19 @@ namespace 跑表计时
             if (HaoMiao == 100)
             {
                 Miao += 1;
-                minutes = Miao.ToString();
+                seconds = Miao.ToString();
                 // Pads one-digit values, so 7 becomes "07"; 10 and above are left as they are.
-                minutes = int.Parse(minutes) < 10 ? "0" + minutes : minutes;
+                seconds = int.Parse(seconds) < 10 ? "0" + seconds : seconds;
                 HaoMiao = 0;
             }
-            senconds = HaoMiao < 10 ? "0" + (HaoMiao).ToString() : HaoMiao.ToString();
+            hundredths = HaoMiao < 10 ? "0" + (HaoMiao).ToString() : HaoMiao.ToString();
             if (Miao == 60)
             {
                 Fen += 1;
-                hours = Fen.ToString();
-                hours = int.Parse(hours) < 10 ? "0" + hours : hours;
+                minutes = Fen.ToString();
+                minutes = int.Parse(minutes) < 10 ? "0" + minutes : minutes;
                 Miao = 0;
-                minutes = "00";
+                seconds = "00";
             }
             if (Fen == 60)
             {
@@ -177,64 +177,64 @@ namespace 跑表计时
                 Shi = XiaoShi.ToString();
                 Shi = int.Parse(Shi) < 10 ? "0" + Shi : Shi;
                 Fen = 0;
-                hours = "00";
+                minutes = "00";
             }
             // Rows numbered up to count keep the text they showed at that Stop tap. The last
             // branch covers count 3 and above; at 4 the timer is stopped, so no more ticks arrive.
             if (count == 0)
             {
                 hours1.Text = Shi + ":";
-                minute1.Text = hours + ":";
-                second1.Text = minutes + ":";
-                millsecond1.Text = senconds;
+                minute1.Text = minutes + ":";
+                second1.Text = seconds + ":";
+                millsecond1.Text = hundredths;
                 hours2.Text = Shi + ":";
-                minute2.Text = hours + ":";
-                second2.Text = minutes + ":";
-                millsecond2.Text = senconds;
+                minute2.Text = minutes + ":";
+                second2.Text = seconds + ":";
+                millsecond2.Text = hundredths;
                 hours3.Text = Shi + ":";
-                minute3.Text = hours + ":";
-                second3.Text = minutes + ":";
-                millsecond3.Text = senconds;
+                minute3.Text = minutes + ":";
+                second3.Text = seconds + ":";
+                millsecond3.Text = hundredths;
                 hours4.Text = Shi + ":";
-                minute4.Text = hours + ":";
-                second4.Text = minutes + ":";
-                millsecond4.Text = senconds;
+                minute4.Text = minutes + ":";
+                second4.Text = seconds + ":";
+                millsecond4.Text = hundredths;
             }
 
             else if (count == 1)
             {
                 hours2.Text = Shi + ":";
-                minute2.Text = hours + ":";
-                second2.Text = minutes + ":";
-                millsecond2.Text = senconds;
+                minute2.Text = minutes + ":";
+                second2.Text = seconds + ":";
+                millsecond2.Text = hundredths;
                 hours3.Text = Shi + ":";
-                minute3.Text = hours + ":";
-                second3.Text = minutes + ":";
-                millsecond3.Text = senconds;
+                minute3.Text = minutes + ":";
+                second3.Text = seconds + ":";
+                millsecond3.Text = hundredths;
                 hours4.Text = Shi + ":";
-                minute4.Text = hours + ":";
-                second4.Text = minutes + ":";
-                millsecond4.Text = senconds;
+                minute4.Text = minutes + ":";
+                second4.Text = seconds + ":";
+                millsecond4.Text = hundredths;
             }
 
             else if (count == 2)
             {
                 hours3.Text = Shi + ":";
-                minute3.Text = hours + ":";
-                second3.Text = minutes + ":";
-                millsecond3.Text = senconds;
+                minute3.Text = minutes + ":";
+                second3.Text = seconds + ":";
+                millsecond3.Text = hundredths;
                 hours4.Text = Shi + ":";
-                minute4.Text = hours + ":";
-                second4.Text = minutes + ":";
-                millsecond4.Text = senconds;
+                minute4.Text = minutes + ":";
+                second4.Text = seconds + ":";
+                millsecond4.Text = hundredths;
             }
 
             else
             {
                 hours4.Text = Shi + ":";
-                minute4.Text = hours + ":";
-                second4.Text = minutes + ":";
-                millsecond4.Text = senconds;
+                minute4.Text = minutes + ":";
+                second4.Text = seconds + ":";
+                millsecond4.Text = hundredths;
 
             }
         }
