@@ -35,7 +35,6 @@ namespace 跑表计时
         public MainPage()
         {
             InitializeComponent();
-            InitializeComponent();
             dt.Interval = TimeSpan.FromMilliseconds(10);
             // The handler is attached once here. The reset in Start_Click attaches it again to the
             // timer it creates.
