@@ -161,7 +161,7 @@ namespace 跑表计时
                 seconds = int.Parse(seconds) < 10 ? "0" + seconds : seconds;
                 HaoMiao = 0;
             }
-            hundredths = HaoMiao < 10 ? "0" + (HaoMiao).ToString() : HaoMiao.ToString();
+            hundredths = HaoMiao < 10 ? "0" + HaoMiao.ToString() : HaoMiao.ToString();
             if (Miao == 60)
             {
                 Fen += 1;
